@@ -73,8 +73,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
         public Collider collider => gameObject.GetComponent<Collider>();
-        public Rigidbody rigidbody => gameObject.rigidbody;
-        public Renderer renderer => gameObject.renderer;
         public Camera camera => gameObject.GetComponent<Camera>();
         public GUITexture guiTexture => gameObject.GetComponent<GUITexture>();
 
