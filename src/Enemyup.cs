@@ -15,8 +15,7 @@ public class Enemyup : MonoBehaviour
     public GameObject projectile;
     public virtual void Update()
     {
-        var start = true;
-        if (hey == start && SpawnerScript1.GameStart == start)
+        if (hey && SpawnerScript1.GameStart)
             StartCoroutine(WaitSeconds());
     }
     /// <summary>
@@ -27,18 +26,17 @@ public class Enemyup : MonoBehaviour
         // Cleared before the first yield, so Update does not start another coroutine on the next
         // frame.
         hey = false;
-        bool start = true;
         int randomWait = Random.Range(3, 12);
         // Integer Random.Range excludes the upper bound, so this is always 1 second.
         int randomAgain = Random.Range(1, 2);
         print("warte" + randomWait + " Sekunden");
         yield return new WaitForSeconds(randomWait);
-        coin.SetActive(start);
+        coin.SetActive(true);
         yield return new WaitForSeconds(3);
-        again = start;
-        Item.SetActive(start);
+        again = true;
+        Item.SetActive(true);
         coin.SetActive(false);
-        canCollect = start;
+        canCollect = true;
 
         yield return new WaitForSeconds(randomAgain);
         WaitSecondsAdd();
@@ -48,11 +46,10 @@ public class Enemyup : MonoBehaviour
     /// </summary>
 	public virtual void WaitSecondsAdd()
     {
-        bool start = true;
         // again is false once OnTriggerStay has collected the Item and already reset hey.
-        if (again == start)
+        if (again)
         {
-            hey = start;
+            hey = true;
             canCollect = false;
             Item.SetActive(false);
         }

@@ -25,12 +25,9 @@ public class enemy1 : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        bool Pause = true;
-
-
         // Moves only while SpawnerScriptG3.GamePause is true; onTrigger1 sets it to false on
         // player contact to stop the chase.
-        if (SpawnerScriptG3.GamePause == Pause)
+        if (SpawnerScriptG3.GamePause)
         {
             target = GameObject.Find("PlayerTOP"); // Follow PlayerTop
 
