@@ -66,8 +66,7 @@ public class Enemyup : MonoBehaviour
             again = false;
             hey = true;
             canCollect = false;
-            GameObject clone; // Instantiate monster fx
-            clone = (GameObject)Instantiate(projectile, coin.transform.position, transform.rotation);
+            Instantiate(projectile, coin.transform.position, transform.rotation); // Instantiate monster fx
             SpawnerScript1.enemyKill = SpawnerScript1.enemyKill + 1;
 
         }

@@ -34,14 +34,12 @@ public class OnTrigger1 : MonoBehaviour
         if ((other.tag) == ("ground")) // Adjust this tag in case of new Player spaceship model!
         {
             Destroy(gameObject); //Destroy enemy spaceship
-            GameObject clone2;
             if (randomWait > 5)
             {
-                clone2 = (GameObject)Instantiate(point, transform.position, transform.rotation);
+                Instantiate(point, transform.position, transform.rotation);
             }
 
-            GameObject clone; // Instantiate monster fx
-            clone = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+            Instantiate(projectile, transform.position, transform.rotation); // Instantiate monster fx
         }
 
         if ((other.tag) == ("Player")) // Adjust this tag in case of new Player spaceship model!
@@ -50,11 +48,9 @@ public class OnTrigger1 : MonoBehaviour
             Destroy(gameObject); //Destroy enemy spaceship
 
 
-            GameObject clone2; // Instantiate monster fx
-            clone2 = (GameObject)Instantiate(projectile1, other.transform.position, other.transform.rotation);
+            Instantiate(projectile1, other.transform.position, other.transform.rotation); // Instantiate monster fx
 
-            GameObject clone; // Instantiate monster fx
-            clone = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+            Instantiate(projectile, transform.position, transform.rotation); // Instantiate monster fx
 
             SpawnerScript2.gameEnd = true; // Say game has ended
 

@@ -40,11 +40,9 @@ public class OnTriggerG3 : MonoBehaviour
             Destroy(gameObject); //Destroy enemy spaceship
 
 
-            GameObject clone2; // Instantiate monster fx
-            clone2 = (GameObject)Instantiate(projectile1, other.transform.position, other.transform.rotation);
+            Instantiate(projectile1, other.transform.position, other.transform.rotation); // Instantiate monster fx
 
-            GameObject clone; // Instantiate monster fx
-            clone = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+            Instantiate(projectile, transform.position, transform.rotation); // Instantiate monster fx
 
             SpawnerScriptG3.gameEnd = true; // Say game has ended
         }
@@ -58,13 +56,11 @@ public class OnTriggerG3 : MonoBehaviour
         Destroy(gameObject); //Destroy enemy spaceship
         if (randomWait > 5)
         {
-            GameObject clone3; // Instantiate monster fx
-            clone3 = (GameObject)Instantiate(point, transform.position, transform.rotation);
+            Instantiate(point, transform.position, transform.rotation); // Instantiate monster fx
         }
 
 
-        GameObject clone; // Instantiate monster fx
-        clone = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+        Instantiate(projectile, transform.position, transform.rotation); // Instantiate monster fx
 
 
     }

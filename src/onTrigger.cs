@@ -24,16 +24,14 @@ public class onTrigger : MonoBehaviour
     {
         if ((other.tag) == ("boom")) // Adjust this tag in case of new Player spaceship model!
         {
-            GameObject clone2 = null;
-            clone2 = (GameObject)Instantiate(point, transform.position, transform.rotation);
+            Instantiate(point, transform.position, transform.rotation);
 
             // Destroy takes effect after the current frame, so transform is still usable for the
             // effects spawned below.
             Destroy(other.gameObject); //Destroy player spaceship
             Destroy(gameObject); //Destroy enemy spaceship
 
-            GameObject clone; // Instantiate monster fx
-            clone = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+            Instantiate(projectile, transform.position, transform.rotation); // Instantiate monster fx
         }
 
         if ((other.tag) == ("Player")) // Adjust this tag in case of new Player spaceship model!
@@ -42,11 +40,9 @@ public class onTrigger : MonoBehaviour
             Destroy(gameObject); //Destroy enemy spaceship
 
 
-            GameObject clone2; // Instantiate monster fx
-            clone2 = (GameObject)Instantiate(projectile1, other.transform.position, other.transform.rotation);
+            Instantiate(projectile1, other.transform.position, other.transform.rotation); // Instantiate monster fx
 
-            GameObject clone; // Instantiate monster fx
-            clone = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+            Instantiate(projectile, transform.position, transform.rotation); // Instantiate monster fx
 
             SpawnerScript.GamePause = true; // Say game is paused
             SpawnerScript.gameEnd = true; // Say game has ended

@@ -28,14 +28,12 @@ public class onTrigger1 : MonoBehaviour
     {
         if ((other.tag) == ("boom")) // Adjust this tag in case of new Player spaceship model!
         {
-            GameObject clone2 = null;
-            clone2 = (GameObject)Instantiate(point, transform.position, transform.rotation);
+            Instantiate(point, transform.position, transform.rotation);
 
             Destroy(other.gameObject); //Destroy player spaceship
             Destroy(gameObject); //Destroy enemy spaceship
 
-            GameObject clone; // Instantiate monster fx
-            clone = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+            Instantiate(projectile, transform.position, transform.rotation); // Instantiate monster fx
         }
 
         if ((other.tag) == ("Player")) // Adjust this tag in case of new Player spaceship model!
@@ -44,11 +42,9 @@ public class onTrigger1 : MonoBehaviour
             Destroy(gameObject); //Destroy enemy spaceship
 
 
-            GameObject clone2; // Instantiate monster fx
-            clone2 = (GameObject)Instantiate(projectile1, other.transform.position, other.transform.rotation);
+            Instantiate(projectile1, other.transform.position, other.transform.rotation); // Instantiate monster fx
 
-            GameObject clone; // Instantiate monster fx
-            clone = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+            Instantiate(projectile, transform.position, transform.rotation); // Instantiate monster fx
 
             // False is the halt value here, because enemy1 moves only while GamePause is true.
             SpawnerScriptG3.GamePause = false; // Stop enemy movement

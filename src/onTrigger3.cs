@@ -13,8 +13,7 @@ public class onTrigger3 : MonoBehaviour
         if ((other.tag) == ("Player")) // Adjust this tag in case of new Player spaceship model!
         {
 
-            GameObject clone; // Instantiate monster fx
-            clone = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+            Instantiate(projectile, transform.position, transform.rotation); // Instantiate monster fx
             // OnTriggerStay fires each physics step while overlapping; destroying the ghost ends
             // the scoring.
             SpawnerScript.enemyKill = SpawnerScript.enemyKill + 1;

@@ -16,8 +16,7 @@ public class onTriggerG3a : MonoBehaviour
         if ((other.tag) == ("Player")) // Adjust this tag in case of new Player spaceship model!
         {
 
-            GameObject clone; // Instantiate monster fx
-            clone = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+            Instantiate(projectile, transform.position, transform.rotation); // Instantiate monster fx
             // Counts toward SpawnerScriptG3.enemyKill, which sets enemy1 speed at 5 and at 16
             // kills.
             SpawnerScriptG3.enemyKill = SpawnerScriptG3.enemyKill + 1;

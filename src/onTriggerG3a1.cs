@@ -16,8 +16,7 @@ public class onTriggerG3a1 : MonoBehaviour
         if ((other.tag) == ("Player")) // Adjust this tag in case of new Player spaceship model!
         {
 
-            GameObject clone; // Instantiate monster fx
-            clone = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+            Instantiate(projectile, transform.position, transform.rotation); // Instantiate monster fx
             // Scores once per ghost, on the first Player-tagged overlap, because the ghost is then
             // destroyed.
             SpawnerScript2.enemyKill = SpawnerScript2.enemyKill + 1;
