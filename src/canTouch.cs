@@ -6,7 +6,6 @@ public class canTouch : MonoBehaviour
     public virtual void Update()
     {
         RaycastHit hit;
-        hit = new RaycastHit();
         for (int i = 0; i < Input.touchCount; i++)
         {
             // Only the Began phase counts, so a held finger fires once.
