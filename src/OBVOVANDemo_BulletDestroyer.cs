@@ -4,10 +4,10 @@ public class OBVOVANDemo_BulletDestroyer : MonoBehaviour {
 	/// <summary>
 	/// Seconds since spawn, starting at zero; the bullet destroys itself once this passes 1.2.
 	/// </summary>
-	float LIfeTime;
+	float LifeTime;
 	void Update () {
-		LIfeTime += Time.deltaTime;
-		if (LIfeTime > 1.2f) {
+		LifeTime += Time.deltaTime;
+		if (LifeTime > 1.2f) {
 			Destroy (this.gameObject);
 	}
 	}	
