@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Falls for one second, then gogo removes it; Player contact before that ends the G3 game.
+/// Falls for one second, then Vanish removes it; Player contact before that ends the G3 game.
 /// </summary>
 [System.Serializable]
 public class OnTriggerG3 : MonoBehaviour
@@ -19,7 +19,7 @@ public class OnTriggerG3 : MonoBehaviour
     {
         // 1 to 6, so a point spawns only on 6.
         randomWait = Random.Range(1, 7);
-        StartCoroutine(gogo());
+        StartCoroutine(Vanish());
     }
 
     public virtual void Update()
@@ -36,7 +36,7 @@ public class OnTriggerG3 : MonoBehaviour
         if ((other.tag) == ("Player")) // Adjust this tag in case of new Player spaceship model!
         {
             Destroy(other.gameObject); //Destroy player spaceship
-            // Destroying the object also stops gogo, so no point and no second effect follow.
+            // Destroying the object also stops Vanish, so no point and no second effect follow.
             Destroy(gameObject); //Destroy enemy spaceship
 
 
@@ -49,7 +49,7 @@ public class OnTriggerG3 : MonoBehaviour
 
     }
 
-    public virtual IEnumerator gogo()
+    public virtual IEnumerator Vanish()
     {
         yield return new WaitForSeconds(1);
         // Destroy waits until the frame ends, so transform below still holds the last position.
