@@ -8,13 +8,13 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of shared/jobs.md, each played in its scene as the start builds it, with the start's commands.
+/// What the game does, each played in its scene as the start builds it, with the start's commands.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     readonly StringWriter output = new StringWriter();
 
-    public JobTests() => Console.SetOut(output);
+    public GameTests() => Console.SetOut(output);
 
     static void Play(string scene, params string[] commands)
     {
